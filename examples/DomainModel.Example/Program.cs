@@ -1,0 +1,37 @@
+using System;
+using System.Configuration;
+using System.Data.Common;
+using System.IO;
+using DomainModel.Concrete;
+using DomainModel.Entities;
+
+namespace DomainModel.Example
+{
+    // Makes a fresh database from Schema.sql, then keeps and reads back a few rows through the repositories.
+    public static class Program
+    {
+        public static void Main()
+        {
+            var connectionString = ConfigurationManager.ConnectionStrings["DomainModel"].ConnectionString;
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DomainModel.sdf"));
+            using (var connection = DbProviderFactories.GetFactory("System.Data.SqlServerCe.3.5").CreateConnection())
+            {
+                connection.ConnectionString = connectionString;
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Schema.sql"));
+                command.ExecuteNonQuery();
+            }
+
+            var departments = new SqlDepartmentsRepository(connectionString);
+            departments.Save(new Department { Name = "办公室" }, false);
+            departments.Save(new Department { Name = "政治处" }, false);
+            new SqlPositionsRepository(connectionString).Save(new Position { Name = "科长" }, false);
+
+            foreach (var department in new SqlDepartmentsRepository(connectionString).Departments)
+                Console.WriteLine("Department {0}: {1}", department.Id, department.Name);
+            foreach (var position in new SqlPositionsRepository(connectionString).Positions)
+                Console.WriteLine("Position {0}: {1}", position.Id, position.Name);
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System.ComponentModel;
+using System.Data.Linq.Mapping;
+
+namespace DomainModel.Entities
+{
+    [Table(Name = "Departments")]
+    public class Department : IDataErrorInfo
+    {
+        #region 属性
+
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, AutoSync = AutoSync.OnInsert)]
+        public int Id { get; set; }
+
+        [Column]
+        public string Name { get; set; }
+
+        [Column(IsVersion = true, IsDbGenerated = true)]
+        public byte[] RowVersion { get; set; }
+        #endregion
+
+        #region IDataErrorInfo Members
+
+        public string Error
+        {
+            get { return null; }
+        }
+
+        public string this[string columnName]
+        {
+            get
+            {
+                if (columnName == "Name" && string.IsNullOrEmpty(Name))
+                    return "请填写科室名称";
+                return null;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,23 @@
+using System.Data.Linq.Mapping;
+
+namespace DomainModel.Entities
+{
+    [Table(Name = "PhysicalExaminationItemOptions")]
+    public class PhysicalExaminationItemOption
+    {
+        #region 属性
+
+        [Column(IsPrimaryKey = true, IsDbGenerated = true, AutoSync = AutoSync.OnInsert)]
+        public int Id { get; set; }
+
+        [Column]
+        public int ItemId { get; set; }
+
+        [Column]
+        public string Name { get; set; }
+
+        [Column(IsVersion = true, IsDbGenerated = true)]
+        public byte[] RowVersion { get; set; }
+        #endregion
+    }
+}
