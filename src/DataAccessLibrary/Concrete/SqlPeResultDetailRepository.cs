@@ -5,7 +5,7 @@ using DomainModel.Entities;
 
 namespace DomainModel.Concrete
 {
-    class SqlPeResultDetailRepository : Repository, IPeResultDetailRepository
+    public class SqlPeResultDetailRepository : Repository, IPeResultDetailRepository
     {
         private Table<PeResultDetail> _details;
 
