@@ -2,12 +2,14 @@ using System;
 using System.Configuration;
 using System.Data.Common;
 using System.IO;
+using System.Linq;
 using DomainModel.Concrete;
 using DomainModel.Entities;
 
 namespace DomainModel.Example
 {
-    // Makes a fresh database from Schema.sql, then keeps and reads back a few rows through the repositories.
+    // Makes a fresh database from Schema.sql, then keeps and reads back a few rows through the repositories,
+    // and an account with its profile and authority through MembershipService and SqlUsersRepository.
     public static class Program
     {
         public static void Main()
@@ -32,6 +34,18 @@ namespace DomainModel.Example
                 Console.WriteLine("Department {0}: {1}", department.Id, department.Name);
             foreach (var position in new SqlPositionsRepository(connectionString).Positions)
                 Console.WriteLine("Position {0}: {1}", position.Id, position.Name);
+
+            var membership = new MembershipService();
+            var profiles = new SqlUserProfilesRepository(connectionString);
+            var authorities = new SqlAuthoritiesRepository(connectionString);
+            membership.CreateUser("zhangsan", "password1");
+            profiles.Save(new UserProfile { UserName = "zhangsan", Name = "张三" });
+            var authority = new Authority { Name = "发布通知" };
+            authorities.Save(authority);
+            authorities.AddUserAuthority("zhangsan", authority.Id);
+            foreach (var user in new SqlUsersRepository(membership, new RoleService(), authorities, profiles).Users)
+                Console.WriteLine("User {0}: {1}, authorities: {2}", user.Account.UserName, user.Profile.Name,
+                    string.Join(", ", user.Authorities.Select(a => a.Name)));
         }
     }
 }
