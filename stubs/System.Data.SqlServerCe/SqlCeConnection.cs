@@ -7,13 +7,6 @@ namespace System.Data.SqlServerCe
     {
         internal readonly DbConnection Inner = SqlCeProviderFactory.Sqlite.CreateConnection();
 
-        public SqlCeConnection() { }
-
-        public SqlCeConnection(string connectionString)
-        {
-            ConnectionString = connectionString;
-        }
-
         public override string ConnectionString
         {
             get { return Inner.ConnectionString; }
