@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Data.Common;
+using System.Data.SqlServerCe;
 using System.IO;
 using System.Linq;
 using DomainModel.Concrete;
@@ -16,6 +17,7 @@ namespace DomainModel.Example
         {
             var connectionString = ConfigurationManager.ConnectionStrings["DomainModel"].ConnectionString;
             File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DomainModel.sdf"));
+            new SqlCeEngine(connectionString).CreateDatabase();
             using (var connection = DbProviderFactories.GetFactory("System.Data.SqlServerCe.3.5").CreateConnection())
             {
                 connection.ConnectionString = connectionString;

@@ -1,5 +1,7 @@
 // Stand-in for SQL Server Compact 3.5's connection: opens the database file named by Data Source with SQLite.
+// As with SQL Server Compact, the file must exist: SqlCeEngine.CreateDatabase makes it.
 using System.Data.Common;
+using System.IO;
 
 namespace System.Data.SqlServerCe
 {
@@ -19,7 +21,14 @@ namespace System.Data.SqlServerCe
         public override ConnectionState State { get { return Inner.State; } }
 
         public override void ChangeDatabase(string databaseName) { Inner.ChangeDatabase(databaseName); }
-        public override void Open() { Inner.Open(); }
+        public override void Open()
+        {
+            var path = ((string)new DbConnectionStringBuilder { ConnectionString = ConnectionString }["Data Source"])
+                .Replace("|DataDirectory|", AppDomain.CurrentDomain.GetData("DataDirectory") as string ?? AppDomain.CurrentDomain.BaseDirectory);
+            if (!File.Exists(path))
+                throw new FileNotFoundException("The database file cannot be found.", path);
+            Inner.Open();
+        }
         public override void Close() { Inner.Close(); }
 
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel)

@@ -1,5 +1,6 @@
 using System;
 using System.Data.Common;
+using System.Data.SqlServerCe;
 using System.IO;
 
 namespace DomainModel.Tests
@@ -12,6 +13,7 @@ namespace DomainModel.Tests
             var path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name + ".sdf");
             File.Delete(path);
             var connectionString = "Data Source=" + path;
+            new SqlCeEngine(connectionString).CreateDatabase();
             using (var connection = DbProviderFactories.GetFactory("System.Data.SqlServerCe.3.5").CreateConnection())
             {
                 connection.ConnectionString = connectionString;
