@@ -36,7 +36,7 @@ namespace DomainModel.Concrete
         //方法
         public void Save(Authority authority)
         {
-            EnsureValid(authority, new string[] { "Name" });
+            EnsureValid(authority, "Name");
 
             if (authority.Id == 0)
                 _authorities.InsertOnSubmit(authority);

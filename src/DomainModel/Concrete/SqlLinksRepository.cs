@@ -25,7 +25,7 @@ namespace DomainModel.Concrete
 		public void Save(Link link)
 		{
 			EnsureValid(link, "Title", "Url", "Position");
-			if (link.Id == default(int))
+			if (link.Id == 0)
 				_links.InsertOnSubmit(link);
 			else
 			{

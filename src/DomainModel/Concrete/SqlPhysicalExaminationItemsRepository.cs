@@ -26,7 +26,7 @@ namespace DomainModel.Concrete
 		public void Save(PhysicalExaminationItem item, bool attach)
 		{
 			EnsureValid(item, "Name","Categories");
-			if (item.Id == default(int))
+			if (item.Id == 0)
 			{
 				_items.InsertOnSubmit(item);
 			}
@@ -36,7 +36,7 @@ namespace DomainModel.Concrete
 				{
 					_items.Attach(item);
 				}
-				_items.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, item);
+				_items.Context.Refresh(RefreshMode.KeepCurrentValues, item);
 			}
 			_items.Context.SubmitChanges();
 		}

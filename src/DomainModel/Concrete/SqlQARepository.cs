@@ -28,7 +28,7 @@ namespace DomainModel.Concrete
 		public void PostQuestion(Question question,bool attach)
 		{
 			EnsureValid(question, "Title", "Body");
-			if (question.Id == default(int))
+			if (question.Id == 0)
 			{
 				_questions.InsertOnSubmit(question);
 			}
@@ -38,7 +38,7 @@ namespace DomainModel.Concrete
 				{
 					_questions.Attach(question);
 				}
-				_questions.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, question);
+				_questions.Context.Refresh(RefreshMode.KeepCurrentValues, question);
 			}
 			_questions.Context.SubmitChanges();
 		}
@@ -47,14 +47,14 @@ namespace DomainModel.Concrete
 		{
 			var q = _questions.Where(q1 => q1.Id == id).FirstOrDefault();
 			q.State = state;
-			_questions.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, q);
+			_questions.Context.Refresh(RefreshMode.KeepCurrentValues, q);
 			_questions.Context.SubmitChanges();
 		}
 		public void ChangeQuestionFAQ(int id, bool isFAQ)
 		{
 			var q = _questions.Where(q1 => q1.Id == id).FirstOrDefault();
 			q.IsFAQ = isFAQ;
-			_questions.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, q);
+			_questions.Context.Refresh(RefreshMode.KeepCurrentValues, q);
 			_questions.Context.SubmitChanges();
 		}
 
@@ -62,7 +62,7 @@ namespace DomainModel.Concrete
 		{
 			var q = _questions.Where(q1 => q1.Id == id).FirstOrDefault();
 			q.AllowPublish = allowPublish;
-			_questions.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, q);
+			_questions.Context.Refresh(RefreshMode.KeepCurrentValues, q);
 			_questions.Context.SubmitChanges();
 		}
 
@@ -82,7 +82,7 @@ namespace DomainModel.Concrete
 		public void SaveQuestionCategory(QuestionCategory category, bool attach)
 		{
 			EnsureValid(category, "Name");
-			if (category.Id == default(int))
+			if (category.Id == 0)
 				_categories.InsertOnSubmit(category);
 			else
 			{
@@ -128,7 +128,7 @@ namespace DomainModel.Concrete
 
 			}
 			answer.State = state;
-			_answers.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, answer);
+			_answers.Context.Refresh(RefreshMode.KeepCurrentValues, answer);
 			_answers.Context.SubmitChanges();
 
 		}

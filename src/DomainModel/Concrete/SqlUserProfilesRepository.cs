@@ -22,19 +22,18 @@ namespace DomainModel.Concrete
 
 		public UserProfile GetProfile(string username)
 		{
-			var p = _profiles.Where(u => u.UserName == username).FirstOrDefault();
-			return p;
+			return _profiles.Where(u => u.UserName == username).FirstOrDefault();
 		}
 
 		public void Save(UserProfile profile)
 		{
-			if (profile.Id == default(int))
+			if (profile.Id == 0)
 			{
 				_profiles.InsertOnSubmit(profile);
 			}
 			else
 			{
-				_profiles.Context.Refresh(System.Data.Linq.RefreshMode.KeepCurrentValues, profile);
+				_profiles.Context.Refresh(RefreshMode.KeepCurrentValues, profile);
 			}
 			_profiles.Context.SubmitChanges();
 		}

@@ -20,7 +20,7 @@ namespace DomainModel
 			string methodName = sortDirection == "Descending" ? "OrderByDescending" : "OrderBy";
 			var call = Expression.Call(typeof(Queryable), methodName, new Type[] { typeof(T), prop.Type }, entities.Expression, sortExpression);
 
-			return entities.AsQueryable().Provider.CreateQuery<T>(call);
+			return entities.Provider.CreateQuery<T>(call);
 		}
 
 		public static IEnumerable<T> ThenBy<T>(this IQueryable<T> entities, string sortColumn, string sortDirection)
@@ -35,7 +35,7 @@ namespace DomainModel
 			string methodName = sortDirection == "Descending" ? "ThenByDescending" : "ThenBy";
 			var call = Expression.Call(typeof(Queryable), methodName, new Type[] { typeof(T), prop.Type }, entities.Expression, sortExpression);
 
-			return entities.AsQueryable().Provider.CreateQuery<T>(call);
+			return entities.Provider.CreateQuery<T>(call);
 		}
 	}
 }
