@@ -30,6 +30,7 @@ namespace DomainModel.Tests
             var qa = new SqlQARepository(_db);
             Assert.Throws<InvalidOperationException>(() => qa.PostQuestion(new Question { Body = "正文" }, false));
             Assert.Throws<InvalidOperationException>(() => qa.PostQuestion(new Question { Title = "标题" }, false));
+            Assert.Equal("请选择分类", new Question { Title = "标题", Body = "正文" }["CategoryId"]);
             var question = new Question { Title = "如何请假", Body = "请问流程", PostTime = DateTime.Now, State = QuestionState.Normal };
             qa.PostQuestion(question, false);
             var other = new Question { Title = "另一个", Body = "问题" };

@@ -237,7 +237,7 @@ namespace DomainModel.Entities {
 					if (string.IsNullOrEmpty(Title))
 						return "请填写标题";
 				if (columnName == "CategoryId")
-					if (CategoryId <= 0)
+					if (CategoryId == null || CategoryId <= 0)
 						return "请选择分类";
 				if (columnName == "Body")
 					if (string.IsNullOrEmpty(Body))
